@@ -99,8 +99,6 @@ namespace FeatureGenerics.ViewModel
 
         protected void SubscribeEvents()
         {
-            if (_subscribed)
-                return;
             foreach (var parameter in Parameters.Values)
                 parameter.ValueChanged += OnParameterChanged;
             _subscribed = true;
