@@ -22,10 +22,12 @@ internal abstract class PowerBoxScriptBase : FeatureScript
 
     internal void QueueDeviceInfoRead(NetworkNode node)
     {
-        // Clears earlier rows so the handler, which reads row 0, sees this read's result.
-        FeatureData[FeatureSet.PowerBox.DeviceInfo].Clear();
-
-        QueueAction(() => PerformLogic(node), FeatureSet.PowerBox.DeviceInfo, ReadWriteStatus.Read, node);
+        QueueAction(() =>
+        {
+            // Clears earlier rows when the read runs, so the handler, which reads row 0, sees this read's result.
+            FeatureData[FeatureSet.PowerBox.DeviceInfo].Clear();
+            PerformLogic(node);
+        }, FeatureSet.PowerBox.DeviceInfo, ReadWriteStatus.Read, node);
     }
 
     protected void StoreDeviceInfo(string serialNumber, string commercialDesignation10Nc, string commercialDesignationLlc, string swVersion)
