@@ -14,9 +14,9 @@ using FeatureGenerics.Scripts;
 internal class PowerBoxScript : PowerBoxScriptBase
 {
     private const byte SERIAL_NUMBER_ADDRESS = 0x04;
-    private const byte COMMERCIAL_DESIGNATION10_NC_ADDRESS = 0x10;
-    private const byte COMMERCIAL_DESIGNATIONLLC_ADDRESS = 0x20;
-    private const byte SWVERSION_ADDRESS = 0x39;
+    private const byte COMMERCIAL_DESIGNATION_10NC_ADDRESS = 0x10;
+    private const byte COMMERCIAL_DESIGNATION_LLC_ADDRESS = 0x20;
+    private const byte SW_VERSION_ADDRESS = 0x39;
 
     /// <summary>
     /// All four fields sit in this single memory bank, which is also the only one reported by
@@ -42,9 +42,9 @@ internal class PowerBoxScript : PowerBoxScriptBase
         // Byte lengths per field: serial 12 at 0x04, designations 16 each at 0x10 and 0x20,
         // software version 12 at 0x39.
         ReadMemoryBank(POWERBOX_MB, SERIAL_NUMBER_ADDRESS, 12, OnReadResponse, node);
-        ReadMemoryBank(POWERBOX_MB, COMMERCIAL_DESIGNATION10_NC_ADDRESS, 16, OnReadResponse, node);
-        ReadMemoryBank(POWERBOX_MB, COMMERCIAL_DESIGNATIONLLC_ADDRESS, 16, OnReadResponse, node);
-        ReadMemoryBank(POWERBOX_MB, SWVERSION_ADDRESS, 12, OnReadResponse, node);
+        ReadMemoryBank(POWERBOX_MB, COMMERCIAL_DESIGNATION_10NC_ADDRESS, 16, OnReadResponse, node);
+        ReadMemoryBank(POWERBOX_MB, COMMERCIAL_DESIGNATION_LLC_ADDRESS, 16, OnReadResponse, node);
+        ReadMemoryBank(POWERBOX_MB, SW_VERSION_ADDRESS, 12, OnReadResponse, node);
     }
 
     private void OnReadResponse(CommunicationMessage message)
@@ -61,17 +61,17 @@ internal class PowerBoxScript : PowerBoxScriptBase
                 break;
 
             default:
-                if (addr == COMMERCIAL_DESIGNATION10_NC_ADDRESS)
+                if (addr == COMMERCIAL_DESIGNATION_10NC_ADDRESS)
                 {
                     _commercialDesignation10Nc = Encoding.ASCII.GetString(message.Data);
                 }
-                if (addr == COMMERCIAL_DESIGNATIONLLC_ADDRESS)
+                if (addr == COMMERCIAL_DESIGNATION_LLC_ADDRESS)
                 {
                     _commercialDesignationLlc = Encoding.ASCII.GetString(message.Data);
                 }
                 // The software version is requested last, so its arrival triggers storing the row;
                 // fields whose responses have not arrived by then are stored as empty strings.
-                if (addr == SWVERSION_ADDRESS)
+                if (addr == SW_VERSION_ADDRESS)
                 {
                     _swVersion = Encoding.ASCII.GetString(message.Data);
                     StoreDeviceInfo(_serialNumber, _commercialDesignation10Nc, _commercialDesignationLlc, _swVersion);
