@@ -12,7 +12,7 @@ internal abstract class PowerBoxScriptBase : FeatureScript
     {
         // The table is named by the feature id and its column order must match the row order in
         // StoreDeviceInfo.
-        DataTable deviceInfo = new DataTable(Utility.FeatureSet.PowerBox.FeatureId);
+        DataTable deviceInfo = new DataTable(FeatureSet.PowerBox.FeatureId);
         deviceInfo.Columns.Add(FeatureSet.PowerBox.SerialNumber, typeof(string));
         deviceInfo.Columns.Add(FeatureSet.PowerBox.CommercialDesignation10Nc, typeof(string));
         deviceInfo.Columns.Add(FeatureSet.PowerBox.CommercialDesignationLlc, typeof(string));
